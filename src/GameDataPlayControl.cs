@@ -10,7 +10,10 @@ using System;
 public class ShopItemData
 {
     public string name;
-    public bool isOwn;
+    /// <summary>
+    /// Defaults to false for newly created items.
+    /// </summary>
+    public bool isOwn;      // 보유했는지
 }
 
 // Item 구입 여부 판단 데이터 (JSON 형식으로 입출력 됩니다.)
