@@ -18,7 +18,8 @@ public class SuccessPopUP : MonoBehaviour
     
     
     /// <summary>
-    /// Selects which reward-star sound PlayRewardStarEffectSound plays.
+    /// Stars earned by this clear: decides on the reward-star animation and selects which
+    /// reward-star sound PlayRewardStarEffectSound plays.
     /// </summary>
     public int RewardStarCount
     {
@@ -43,7 +44,7 @@ public class SuccessPopUP : MonoBehaviour
     public void Clear_PopUp_Ani_New_End()
     {
 
-        if (sSuccessWindow.GetComponent<SuccessWindow>().RewardStarCount > 0)
+        if (RewardStarCount > 0)
         {
             this.gameObject.GetComponent<Animator>().SetTrigger("ShowRewardStar");
         }
