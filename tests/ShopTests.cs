@@ -93,7 +93,7 @@ public class ShopTests : Launch
         Assert.True(scene["SubscriptionPopUp"].activeSelf);
         shop.ShowAdRewardMoveItemButtonClick();
         Assert.Equal(225, Data.TurnCount);
-        Assert.Equal("AdViewInAppShopGetMoveItem", Kochava.Tracker.lastEventName);
+        Assert.Equal("AdViewInAppShopGetMoveItem", Tracker.lastEventName);
     }
 
     [Fact]

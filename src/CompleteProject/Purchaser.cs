@@ -25,15 +25,12 @@ namespace CompleteProject
         // Start is called before the first frame update
         void Start()
         {
-            if (storeController == null)
+            ConfigurationBuilder builder = ConfigurationBuilder.Instance(StandardPurchasingModule.Instance());
+            foreach (string productID in ProductIDs)
             {
-                ConfigurationBuilder builder = ConfigurationBuilder.Instance(StandardPurchasingModule.Instance());
-                foreach (string productID in ProductIDs)
-                {
-                    builder.AddProduct(productID, ProductType.Consumable);
-                }
-                UnityPurchasing.Initialize(this, builder);
+                builder.AddProduct(productID, ProductType.Consumable);
             }
+            UnityPurchasing.Initialize(this, builder);
         }
 
         public void BuyProduct1()
