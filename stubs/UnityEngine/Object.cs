@@ -143,13 +143,7 @@ namespace UnityEngine
             return copy;
         }
 
-        public T GetComponent<T>()
-        {
-            foreach (Component component in components)
-                if (component is T found)
-                    return found;
-            return default;
-        }
+        public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
 
         public Component GetComponent(Type type)
         {
@@ -189,12 +183,7 @@ namespace UnityEngine
             component.gameObject = this;
             components.Add(component);
             if (activeInHierarchy)
-            {
-                var woken = new List<Component>();
-                component.Wake(woken);
-                foreach (Component started in woken)
-                    started.StartOnce();
-            }
+                component.WakeAndStart();
             return component;
         }
     }
@@ -223,6 +212,13 @@ namespace UnityEngine
                 Call("OnEnable");
                 woken.Add(this);
             }
+        }
+
+        // A component that comes to life on an object already active: Awake, OnEnable, then Start.
+        internal void WakeAndStart()
+        {
+            Wake(new List<Component>());
+            StartOnce();
         }
 
         internal void StartOnce()
@@ -285,10 +281,7 @@ namespace UnityEngine
                 if (!value)
                     Disable();
                 else if (gameObject.activeInHierarchy)
-                {
-                    Wake(new List<Component>());
-                    StartOnce();
-                }
+                    WakeAndStart();
             }
         }
     }
