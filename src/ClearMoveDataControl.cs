@@ -43,7 +43,7 @@ public class ClearMoveDataControl : MonoBehaviour {
 			int saveCount = this.GetSaveMoveLevelDataCount ();
 
 			// A count of -1 means every checked level already has a record, so nothing is added.
-			if (saveCount > 0 && saveCount + 1 < (this.LevelCells.Count - 1)) {
+			if (saveCount > 0 && saveCount < (this.LevelCells.Count - 1)) {
 
 				for (int i = saveCount; i < this.LevelCells.Count; i++) {
 						this.MakeInitLevelStageMoveData(i);

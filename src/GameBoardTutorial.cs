@@ -14,12 +14,15 @@ public class GameBoardTutorial : MonoBehaviour
     [SerializeField]
     GameObject sFingerEffect2 = null;
 
+    // ShowTutorial can run before Start when the object starts inactive.
+    bool tutorialShown = false;
+
     // Start is called before the first frame update
     void Start()
     {
         // Animator stays off until ShowTutorial turns it on, so the tutorial animation cannot play
-        // before it is requested.
-        gameObject.GetComponent<Animator>().enabled = false;
+        // before it is requested; one requested before Start stays on.
+        gameObject.GetComponent<Animator>().enabled = tutorialShown;
 
         ShowTutorialArrowImage1(false);
         ShowTutorialArrowImage2(false);
@@ -39,6 +42,7 @@ public class GameBoardTutorial : MonoBehaviour
 
     public void ShowTutorial()
     {
+        tutorialShown = true;
         gameObject.GetComponent<Animator>().enabled = true;
         // Animator is enabled before activation so it runs from the first active frame.
         gameObject.SetActive(true);

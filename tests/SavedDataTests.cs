@@ -90,6 +90,14 @@ public class SavedDataTests : Launch
         Relaunch();
         Load();
         Assert.Equal("0:9:0", PlayerPrefs.GetString("CLEARMOVEDATALEVEL_0"));
+
+        // A build with one new level before the last: only level 0's record was saved.
+        PlayerPrefs.DeleteAll();
+        PlayerPrefs.SetString("CLEARMOVEDATALEVEL_0", "0:9:0");
+        PlayerPrefs.Save();
+        Relaunch();
+        Load();
+        Assert.Equal("0:0:0:0", PlayerPrefs.GetString("CLEARMOVEDATALEVEL_1"));
     }
 
     [Fact]

@@ -103,6 +103,13 @@ public class SceneTests : Launch
         Assert.False(tutorial.GetComponent<Animator>().enabled);
         Assert.False(scene["ArrowImage1"].activeSelf || scene["ArrowImage2"].activeSelf);
 
+        // A tutorial that starts inactive is shown before its Start has run.
+        tutorial.gameObject.SetActive(false);
+        GameBoardTutorial shownFirst = UnityEngine.Object.Instantiate(tutorial.gameObject).GetComponent<GameBoardTutorial>();
+        shownFirst.ShowTutorial();
+        Assert.True(shownFirst.GetComponent<Animator>().enabled);
+        tutorial.gameObject.SetActive(true);
+
         tutorial.ShowTutorial();
         Assert.True(tutorial.GetComponent<Animator>().enabled);
         tutorial.ShowTutorialArrow();
