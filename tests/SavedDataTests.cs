@@ -6,7 +6,7 @@ using Xunit;
 public class SavedDataTests : Launch
 {
     [Fact]
-    public void J1_FirstLaunchSeedsDefaultsAndTheNextReadsThemBack()
+    public void FirstLaunchSeedsDefaultsAndTheNextReadsThemBack()
     {
         Assert.Equal(-1, Data.GetCompleteStage(0));
         Assert.Equal(50, Data.EarnStar);
@@ -30,7 +30,7 @@ public class SavedDataTests : Launch
     }
 
     [Fact]
-    public void J2_OwnedItemsSurviveAsJsonAndDeleteAllWipesThem()
+    public void OwnedItemsSurviveAsJsonAndDeleteAllWipesThem()
     {
         Load().Get<GamePlayDataTest>().AppendItem();
         Data.AddBuyItem("ShopBlock7");
@@ -47,7 +47,7 @@ public class SavedDataTests : Launch
     }
 
     [Fact]
-    public void J3_LevelProgressIsStoredPerLevel()
+    public void LevelProgressIsStoredPerLevel()
     {
         BackgroundView background = Load().Get<BackgroundView>();
         Data.SetCompleteStage(1, 4);
@@ -64,7 +64,7 @@ public class SavedDataTests : Launch
     }
 
     [Fact]
-    public void J4_BestMoveRecordsAreMadePerLevelAndUpdatedInPlace()
+    public void BestMoveRecordsAreMadePerLevelAndUpdatedInPlace()
     {
         ClearMoveDataControl moves = Load().Get<ClearMoveDataControl>();
         Assert.Equal("0:0:0", PlayerPrefs.GetString("CLEARMOVEDATALEVEL_0"));
@@ -84,7 +84,7 @@ public class SavedDataTests : Launch
     }
 
     [Fact]
-    public void J4_LaterLaunchKeepsRecordsThatAreThere()
+    public void LaterLaunchKeepsRecordsThatAreThere()
     {
         Load().Get<ClearMoveDataControl>().SetLevelStageMoveData(0, 1, 9);
         Relaunch();
@@ -101,7 +101,7 @@ public class SavedDataTests : Launch
     }
 
     [Fact]
-    public void J5_LevelClearDataSavesOneRecordPerLevel()
+    public void LevelClearDataSavesOneRecordPerLevel()
     {
         var data = new LevelClearData { LevelNum = 2, StageCount = 3 };
         data.InitValue();
@@ -123,7 +123,7 @@ public class SavedDataTests : Launch
     }
 
     [Fact]
-    public void J15_SubscriptionIsResetToThePast()
+    public void SubscriptionIsResetToThePast()
     {
         Data.SubscriptionItemOk = true;
         Data.IsTrialCheck = true;

@@ -7,7 +7,7 @@ using Xunit;
 public class SceneTests : Launch
 {
     [Fact]
-    public void J6_StarRatingByMovesOverTheBest()
+    public void StarRatingByMovesOverTheBest()
     {
         Assert.Equal(3, StarScoreRule.Calculate(10, 10));
         Assert.Equal(2, StarScoreRule.Calculate(10, 11));
@@ -16,7 +16,7 @@ public class SceneTests : Launch
     }
 
     [Fact]
-    public void J7_InterstitialAdComesOnTheLevelsStep()
+    public void InterstitialAdComesOnTheLevelsStep()
     {
         AdRule rule = Load().Get<AdRule>();
         Assert.True(rule.RequestInterstialAdOK(0, 2));
@@ -29,7 +29,7 @@ public class SceneTests : Launch
     }
 
     [Fact]
-    public void J11_SoundPlaysTheClipByIndexOnlyWhileOn()
+    public void SoundPlaysTheClipByIndexOnlyWhileOn()
     {
         SoundManager sound = SoundManager.Instance;
         AudioSource audio = sound.GetComponent<AudioSource>();
@@ -58,7 +58,7 @@ public class SceneTests : Launch
     }
 
     [Fact]
-    public void J12_ScreenSetUpFollowsTheSavedPictureTheRatioAndTheDate()
+    public void ScreenSetUpFollowsTheSavedPictureTheRatioAndTheDate()
     {
         Screen.SetResolution(1536, 2048, true);
         Load();
@@ -80,7 +80,7 @@ public class SceneTests : Launch
     }
 
     [Fact]
-    public void J12_NarrowScreensMatchWidthAndTheEventStaysThroughItsEndDay()
+    public void NarrowScreensMatchWidthAndTheEventStaysThroughItsEndDay()
     {
         Screen.SetResolution(1080, 1920, true);
         var canvas = new GameObject("Canvas");
@@ -96,7 +96,7 @@ public class SceneTests : Launch
     }
 
     [Fact]
-    public void J13_TutorialArrowsOnlyForTheFirstTwoStagesOfLevelZero()
+    public void TutorialArrowsOnlyForTheFirstTwoStagesOfLevelZero()
     {
         GameBoardTutorial tutorial = Load().Get<GameBoardTutorial>();
         PlayMain playMain = scene.Get<PlayMain>();
@@ -134,7 +134,7 @@ public class SceneTests : Launch
     }
 
     [Fact]
-    public void J14_StageClearOpensTheSuccessWindowWithItsStars()
+    public void StageClearOpensTheSuccessWindowWithItsStars()
     {
         StageComplete complete = Load().Get<StageComplete>();
         complete.GameViewButtonOff();
@@ -167,7 +167,7 @@ public class SceneTests : Launch
     }
 
     [Fact]
-    public void J16_TextsComeInTheDeviceLanguageElseEnglish()
+    public void TextsComeInTheDeviceLanguageElseEnglish()
     {
         CultureInfo.CurrentUICulture = new CultureInfo("ko-KR");
         Assert.Equal("구독 만료일: {0}", Singleton<MultiLang>.Instance.GetText(71));

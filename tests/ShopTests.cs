@@ -9,7 +9,7 @@ using Xunit;
 public class ShopTests : Launch
 {
     [Fact]
-    public void J8_FinishedVideosGrantEachRewardKind()
+    public void FinishedVideosGrantEachRewardKind()
     {
         UnityAdMgr ads = Load().Get<UnityAdMgr>();
 
@@ -45,7 +45,7 @@ public class ShopTests : Launch
     }
 
     [Fact]
-    public void J8_SkippedFailedOrMissingVideosGrantNothing()
+    public void SkippedFailedOrMissingVideosGrantNothing()
     {
         UnityAdMgr ads = Load().Get<UnityAdMgr>();
         Advertisement.viewerResult = ShowResult.Skipped;
@@ -69,7 +69,7 @@ public class ShopTests : Launch
     }
 
     [Fact]
-    public void J9_ShopWindowShowsTheSubscriptionPopUpOnceADay()
+    public void ShopWindowShowsTheSubscriptionPopUpOnceADay()
     {
         BuyItem shop = Load().Get<BuyItem>();
         GameObject button = scene["OpenSubscriptionPopUpButton"];
@@ -97,7 +97,7 @@ public class ShopTests : Launch
     }
 
     [Fact]
-    public void J9_SubscriberOfflineSeesExpiryAndGetsMovesWithoutVideo()
+    public void SubscriberOfflineSeesExpiryAndGetsMovesWithoutVideo()
     {
         BuyItem shop = Load().Get<BuyItem>();
         Data.SubscriptionItemOk = true;
@@ -121,7 +121,7 @@ public class ShopTests : Launch
     }
 
     [Fact]
-    public void J10_UnpaidPurchasesGrantNothingAndPaidOnesGrantTheirPack()
+    public void UnpaidPurchasesGrantNothingAndPaidOnesGrantTheirPack()
     {
         BuyItem shop = Load().Get<BuyItem>();
         Action[] buttons = { shop.Move250ButtonOnClick, shop.Move500ButtonOnClick, shop.Move1000ButtonOnClick, shop.Move2000ButtonOnClick, shop.SwipeItemButtonOnClick };
